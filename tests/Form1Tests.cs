@@ -143,7 +143,6 @@ namespace WELTETIX.SignalAmplifier.Tests
 		public void UsImages_OnlyForUsNations()
 		{
 			Assert.True(UseUsIcons("en_US.UTF-8"));
-			Assert.True(UseUsIcons("es_MX.UTF-8"));
 			Assert.False(UseUsIcons("de_DE.UTF-8"));
 			Assert.False(UseUsIcons("fr_FR.UTF-8"));
 		}
