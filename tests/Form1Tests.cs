@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using WELTETIX.SignalAmplifier;
 using WELTETIX.Translation;
 using Xunit;
 
