@@ -66,6 +66,7 @@ namespace WELTETIX.SignalAmplifier
 				{
 					Translator.Global.CurrentCulture = new CultureInfo((String)value);
 				}
+				key.Close();
 			}
 
 			Translator.Global.Add(
@@ -138,9 +139,11 @@ namespace WELTETIX.SignalAmplifier
 						// Must follow the Checked assignment, since the handler sets m_HasChanged
 						// back to true.
 						this.m_HasChanged = false;
+						key.Close();
 						return;
 					}
 				}
+				key.Close();
 			}
 		}
 		#endregion
@@ -210,6 +213,7 @@ namespace WELTETIX.SignalAmplifier
 					{
 						key.SetValue(name, v, RegistryValueKind.DWord);
 					}
+					key.Close();
 				}
 
 				// The driver picks up the new setting after a restart
