@@ -245,8 +245,8 @@ namespace WELTETIX.SignalAmplifier
 				// Chain: user nation, then the first culture in that nation, then its numeric
 				// country code.
 				int geoId = Kernel32.GetUserGeoID(Kernel32.SystemGeoCode.GEOCLASS_NATION);
-				int lcid = __GetLocaleIdForGeoId(geoId);
-				int locale = __GetNumberLocaleInfo(lcid, Kernel32.LCTYPE.LOCALE_ICOUNTRY);
+				int lcid = GetLocaleIdForGeoId(geoId);
+				int locale = GetNumberLocaleInfo(lcid, Kernel32.LCTYPE.LOCALE_ICOUNTRY);
 				return System.Array.IndexOf(s_UseUsIcons, locale) >= 0;
 			}
 		}
@@ -289,7 +289,7 @@ namespace WELTETIX.SignalAmplifier
 			return hardware.TrimEnd(',');
 		}
 
-		private static int __GetLocaleIdForGeoId(int aGeoId)
+		private static int GetLocaleIdForGeoId(int aGeoId)
 		{
 			// Falls back to the current culture when no culture has this GeoId.
 			int rslt = CultureInfo.CurrentCulture.LCID;
@@ -319,7 +319,7 @@ namespace WELTETIX.SignalAmplifier
 			return rslt;
 		}
 
-		private static int __GetNumberLocaleInfo(int aLCID, uint aLocaleInfo)
+		private static int GetNumberLocaleInfo(int aLCID, uint aLocaleInfo)
 		{
 			// Open a pointer
 			int iSize = 80;
